@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 
 using Keysight.N5467X.StringLibraryUtilities;
@@ -48,9 +49,9 @@ namespace N5467A.UdaUserLibrary
         double converted;
         try
         {
-            // Parsing uses the current culture, so "123.456" may be read differently where the
-            // decimal separator is a comma.
-            converted = double.Parse(number);
+            // Parsing uses the invariant culture, so "123.456" is read with "." as its decimal
+            // point whatever the current culture.
+            converted = double.Parse(number, CultureInfo.InvariantCulture);
         }
         catch (FormatException)
         {
@@ -84,9 +85,8 @@ namespace N5467A.UdaUserLibrary
     public static string RemoveEnd(string startingText, string valueToRemove)
     {
         string returnValue = startingText;
-        // EndsWith is culture-sensitive here, so a match can differ in length from valueToRemove
-        // and the Substring length can be off.
-        if (startingText.EndsWith(valueToRemove))
+        // The comparison is ordinal, so what is cut is exactly valueToRemove.
+        if (startingText.EndsWith(valueToRemove, StringComparison.Ordinal))
             returnValue = startingText.Substring(0, startingText.Length - valueToRemove.Length);
         return returnValue;
     }
@@ -100,8 +100,8 @@ namespace N5467A.UdaUserLibrary
     public static string RemoveStart(string startingText, string valueToRemove)
     {
         string returnValue = startingText;
-        // StartsWith is culture-sensitive, as in RemoveEnd, so the same length rule applies.
-        if (startingText.StartsWith(valueToRemove))
+        // The comparison is ordinal, as in RemoveEnd.
+        if (startingText.StartsWith(valueToRemove, StringComparison.Ordinal))
             returnValue = startingText.Substring(valueToRemove.Length, startingText.Length - valueToRemove.Length);
         return returnValue;
     }

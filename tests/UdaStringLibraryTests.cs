@@ -46,6 +46,13 @@ namespace N5467A.UdaUserLibrary.Tests
     }
 
     [Fact]
+    public void FormatNumberReadsThePointAsDecimalUnderAnyCulture()
+    {
+      CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+      Assert.Equal("123,46", UdaStringLibrary.FormatNumber("{0:0.00}", "123.456"));
+    }
+
+    [Fact]
     public void ReplaceReplacesEveryOccurrence()
     {
       Assert.Equal("Hello Hello", UdaStringLibrary.Replace("Hxllo Hxllo", "x", "e"));
@@ -58,6 +65,15 @@ namespace N5467A.UdaUserLibrary.Tests
       Assert.Equal("Hello", UdaStringLibrary.RemoveStart("HHello", "H"));
       Assert.Equal("Hello", UdaStringLibrary.RemoveEnd("Hello", "x"));
       Assert.Equal("Hello", UdaStringLibrary.RemoveStart("Hello", "x"));
+    }
+
+    [Fact]
+    public void RemoveEndAndRemoveStartCutOnlyAnOrdinalMatch()
+    {
+      Assert.Equal("Hello", UdaStringLibrary.RemoveEnd("Hello", "\0"));
+      Assert.Equal("Hello\u00AD", UdaStringLibrary.RemoveEnd("Hello\u00AD", "o"));
+      Assert.Equal("Hello", UdaStringLibrary.RemoveStart("Hello", "\u00AD"));
+      Assert.Equal("\0Hello", UdaStringLibrary.RemoveStart("\0Hello", "H"));
     }
 
     [Fact]
