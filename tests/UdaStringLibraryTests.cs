@@ -59,17 +59,10 @@ namespace N5467A.UdaUserLibrary.Tests
     }
 
     [Fact]
-    public void RemoveEndAndRemoveStartRemoveOneOccurrenceOnly()
+    public void RemoveEndAndRemoveStartRemoveOneOrdinalOccurrenceOnly()
     {
       Assert.Equal("Hello", UdaStringLibrary.RemoveEnd("Helloo", "o"));
       Assert.Equal("Hello", UdaStringLibrary.RemoveStart("HHello", "H"));
-      Assert.Equal("Hello", UdaStringLibrary.RemoveEnd("Hello", "x"));
-      Assert.Equal("Hello", UdaStringLibrary.RemoveStart("Hello", "x"));
-    }
-
-    [Fact]
-    public void RemoveEndAndRemoveStartCutOnlyAnOrdinalMatch()
-    {
       Assert.Equal("Hello", UdaStringLibrary.RemoveEnd("Hello", "\0"));
       Assert.Equal("Hello\u00AD", UdaStringLibrary.RemoveEnd("Hello\u00AD", "o"));
       Assert.Equal("Hello", UdaStringLibrary.RemoveStart("Hello", "\u00AD"));
