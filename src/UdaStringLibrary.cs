@@ -32,10 +32,9 @@ namespace N5467A.UdaUserLibrary
        )]
     public static string Format(string format, string[] args)
     {
-        // The cast passes the array as the params array itself, so {0} and {1} map to its
-        // elements. Without it the whole array would be a single argument. A placeholder index at
-        // or past the array length throws FormatException.
-        return String.Format(format, (object[])args);
+        // A string[] goes in as the params array itself, so {0} and {1} map to its elements. A
+        // placeholder index at or past the array length throws FormatException.
+        return String.Format(format, args);
     }
 
     [UdaUserFunction(
